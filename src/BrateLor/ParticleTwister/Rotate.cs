@@ -29,7 +29,7 @@ namespace BrateLor.ParticleTwister
         {
             // Only the callback matching updateCallback applies the rotation, so it is never
             // applied twice.
-            if (updateCallback == UpdateCallback.Update)
+            if (updateCallback == UpdateCallback.update)
                 update();
         }
         void FixedUpdate()
