@@ -20,14 +20,13 @@ public class NextLevel : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// After 2 s, advances to the next level and reloads scene 0 with continue set; at level 10 the
-	/// level key is cleared instead.
+	/// After 2 s, reloads scene 0 with continue set, so the level that removeCurrent advanced to
+	/// begins; after the last level (10) the level key is cleared instead and the menu shows.
 	/// </summary>
 	IEnumerator startMark() {
 		yield return new WaitForSeconds(2.0f);
 		if(PlayerPrefs.GetInt("level") != 10){
 			PlayerPrefs.SetInt ("continue", 1);
-			PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level")+1);
 			webCam.webcamTexture.Stop();
 			Application.LoadLevel (0);
 		}

@@ -146,6 +146,22 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void NextLevelBeginsTheFollowingLevelAndAfterTheLastStartsOver() {
+		Do("rest StartGame 3");
+		MarkAll();
+		Do("rest NextLevel 2.5");
+		Assert.Equal(3, Previews());
+		PlayerPrefs.SetInt("level", 9);
+		Scene0.Start();
+		Do("rest StartGame 3");
+		MarkAll();
+		Do("rest NextLevel 2.5");
+		Assert.False(PlayerPrefs.HasKey("level"));
+		Do("rest StartGame 3");
+		Assert.Equal(2, Previews());
+	}
+
+	[Fact]
 	public void RetryAfterALossBeginsTheSameLevel() {
 		PlayerPrefs.SetInt("level", 1);
 		Lose();
