@@ -52,9 +52,9 @@ public class Mover : MonoBehaviour {
 				yield return new WaitForSeconds(refrescar);
 				iterador--;
 			}
-			// Nudges a thirtieth of the remaining gap, using Translate rather than setting
-			// localPosition.
-			this.transform.Translate((destinoActual.x-this.transform.localPosition.x)/30,
+			// Nudges a thirtieth of the remaining gap, in the parent's space where the gap is
+			// measured.
+			this.transform.localPosition += new Vector3((destinoActual.x-this.transform.localPosition.x)/30,
 		                         	 (destinoActual.y-this.transform.localPosition.y)/30,
 		                         	 (destinoActual.z-this.transform.localPosition.z)/30);
 			destino.RemoveAt(0);

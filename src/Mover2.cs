@@ -33,6 +33,7 @@ public class Mover2 : MonoBehaviour {
 		if (tiempo == 0) {
 			this.transform.localScale=escala;
 			Destroy(this);
+			return;
 		}
 		this.gameObject.SetActive(true);
 		StartCoroutine(ejecutarAnimacion());

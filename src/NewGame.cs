@@ -3,15 +3,18 @@ using System.Collections;
 
 public class NewGame : MonoBehaviour {
 
+	private Coroutine mark;
+
 	void OnTriggerEnter(Collider other) {
 		if(other.gameObject.tag=="Player"){
-			StartCoroutine (startMark ());
+			mark = StartCoroutine (startMark ());
 		}
 	}
 	
 	void OnTriggerExit(Collider other) {
 		if(other.gameObject.tag=="Player"){
-			StopCoroutine (startMark ());
+			if (mark != null)
+				StopCoroutine (mark);
 		}
 	}
 	/// <summary>

@@ -118,6 +118,12 @@ public class GameTests {
 		Assert.DoesNotContain(Preview(4), before);
 		Assert.True(Preview(4) != null && marked == null && before[0] == null);
 		Assert.Equal(9, OnSphere().Length);
+		// With no time the symbol takes the scale at once and stays; only its Mover2 goes.
+		Simbol kept = OnSphere()[0];
+		kept.GetComponent<Mover2>().mover(0, new Vector3(2, 2, 2));
+		Do("wait 1");
+		Assert.True(kept != null && kept.GetComponent<Mover2>() == null);
+		Assert.Equal(new Vector3(2, 2, 2), kept.transform.localScale);
 	}
 
 	[Fact]
