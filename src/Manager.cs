@@ -103,7 +103,6 @@ public class Manager : MonoBehaviour {
         // The countdown starts half a second after begin.
         yield return new WaitForSeconds(0.5f);
         float originalTime = time;
-        float growing = (620.0f / (originalTime * 10.0f));
         while (time > 0 && activo)
         {
             // Each 0.1 s tick moves the bar by 5/originalTime, 50 units over the whole countdown;

@@ -6,7 +6,7 @@ public class Position : MonoBehaviour {
 	/// Places a copy of simbol on a 50-unit sphere facing target; y is always in the lower half.
 	/// </summary>
 	public static void loadSimbols (GameObject simbol, Transform target){
-		GameObject g = (GameObject)Instantiate(simbol);
+		GameObject g = Instantiate(simbol);
 
 		float random = Random.Range(0.0f,1.0f);
 
