@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Simbol : MonoBehaviour {
 
-	private bool priv=true;
+	private bool unmarked=true;
 	public int value;
 	private Coroutine mark;
 
@@ -23,10 +23,10 @@ public class Simbol : MonoBehaviour {
 	IEnumerator startMark() {
 		// The player must stay 1.2 s; leaving stops this coroutine.
 		yield return new WaitForSeconds(1.2f);
-		// priv keeps removeCurrent from running more than once for this symbol.
-		if (priv) {
+		// unmarked keeps removeCurrent from running more than once for this symbol.
+		if (unmarked) {
 			Manager.Instance.removeCurrent ();
-			priv = false;
+			unmarked = false;
 			GetComponent<Mover2> ().mover (1.0f, Vector3.zero);
 		}
 	
